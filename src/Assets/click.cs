@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class click : MonoBehaviour
+{
+        public AudioSource button;
+    public void Click()
+    {
+        button.Play();
+    }
+}
