@@ -24,7 +24,7 @@ public static class Play
         PlayerLoop.Frame(null);
     }
 
-    // A line of a, d and w: keys held a frame; any other clicks a button: its method, then its object.
+    // a, d and w: keys held; else a click: its method, then its object.
     public static string Send(string line)
     {
         var words = line.Split(' ');
@@ -76,7 +76,7 @@ public static class Play
         panel = new GameObject("panel");
         panel.SetActive(false);
         Put("hazard", -3).AddComponent<fire>().cavas = panel;
-        Put("fire", 6).tag = "fire";
+        Put("fire", 6).tag = SceneManager.GetActiveScene().buildIndex == 6 ? "fire2" : "fire";
         Put("goal", -6).AddComponent<nextlevel>();
     }
 }

@@ -29,11 +29,11 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public void SendMessage(string method, object value = null)
+        public void SendMessage(string method, params object[] value)
         {
             foreach (var c in components)
                 c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                    ?.Invoke(c, value == null ? null : new[] { value });
+                    ?.Invoke(c, value);
         }
     }
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// The scene is static: one class runs the tests in turn.
 public class GameTests
 {
     static string Walk(string keys, int frames)
@@ -71,8 +70,12 @@ public class GameTests
     [Fact]
     public void Fire()
     {
+        Play.Load(6);
+        Walk("d", 14);
+        Assert.StartsWith("scene 6", Play.Send("tryagain"));
         Play.Load(1);
         Assert.StartsWith("scene 7", Walk("d", 14));
+        Assert.StartsWith("scene 5", Play.Send("tryagain"));
         Play.Load(1);
         var panel = Play.panel;
         Assert.EndsWith("try again", Walk("a", 6));
@@ -92,7 +95,6 @@ public class GameTests
     public void Menu()
     {
         Play.Load(1);
-        Assert.StartsWith("scene 5", Play.Send("tryagain"));
         Assert.StartsWith("scene 0", Play.Send("playagain"));
         Assert.StartsWith("scene 1", Play.Send("nextcharacter"));
         Play.Send("backsounddelete");

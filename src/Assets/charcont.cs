@@ -18,7 +18,7 @@ public class charcont: MonoBehaviour
     float  jumpforce;
     private bool jump;
     int currentscene;
-    bool fire2 = false;
+    static bool fire2 = false;
     
     void Awake(){
         anim = GetComponent<Animator>();
@@ -116,6 +116,7 @@ void Jump ()
 private void OnTriggerEnter2D(Collider2D collision){
     if(collision.gameObject.CompareTag("fire")){
         SceneManager.LoadScene(7);
+        fire2 = false;
     }
     if(collision.gameObject.CompareTag("fire2")){
         SceneManager.LoadScene(7);
